@@ -1,0 +1,294 @@
+#region DO NOT TOUCH THIS
+using System.IO;
+using System;
+using System.Diagnostics;
+using System.Windows.Forms;
+using System.Drawing.Imaging;
+using System.Drawing;
+using System.Media;
+using System.Xml.Serialization;
+using System.Web;
+using ArchiveImageLib;
+using System.Linq;
+using System.Collections.Concurrent;
+using System.Drawing.Printing;
+using System.Xml.XPath;
+using System.Windows.Interop;
+#endregion
+
+namespace AutoCropBD
+{
+    /// <summary>
+    /// Utilitaires complémentaires
+    /// </summary>
+    static class CUtil
+    {
+        #region variables
+        /// <summary>
+        /// Localisation de l'exé MozJpeg
+        /// </summary>
+        internal static string Mozjpeg = Path.Combine(Application.StartupPath, "cjpeg.exe");
+        /// <summary>
+        /// Localisation du dossier de travail temp
+        /// </summary>
+        internal static string DirTemp = Environment.GetEnvironmentVariable("Temp") + @"\" + System.Windows.Forms.Application.ProductName + @"\";
+        #endregion
+        #region constants
+        internal const string FORMAT_IMAGE = "*" + ".BMP;*" + ".JPG;*" + ".JPEG;*" + ".GIF;*" + ".PNG";
+        /// <summary>
+        /// formats définis(protected).
+        /// </summary>
+        internal const string FORMAT_ARCHIVE_ZIP = "*" + ".ZIP;*" + ".CBZ";
+        /// <summary>
+        /// formats définis(protected).
+        /// </summary>
+        internal const string FORMAT_ARCHIVE_RAR = "*" + ".RAR;*" + ".CBR";
+        #endregion
+        #region methods
+        /// <summary>
+        /// Vide un dossier (pour le dossier temporaire)
+        /// </summary>
+        /// <param name="pDirectory">dossier à purger</param>
+        /// <returns>booléen : vrai si OK, faux sinon</returns>
+        internal static bool deleteDirectory(string pDirectory)
+        {
+            try
+            {
+                if (Directory.Exists(pDirectory))
+                {
+                    // Purging happens only when the path contains the application's temp folder
+                    // path, so a wrong argument cannot wipe an arbitrary directory; any other
+                    // existing path is left alone and still reports true.
+                    if (pDirectory.Contains(CUtil.DirTemp))
+                    {
+                        // Files are deleted one by one before the recursive delete, so a locked
+                        // file makes File.Delete throw and the method returns false instead of
+                        // leaving a half-removed tree.
+                        string[] files = Directory.GetFiles(pDirectory, "*", SearchOption.AllDirectories);
+                        foreach (string file in files)
+                        {
+                            File.Delete(file);
+                        }
+                        Directory.Delete(pDirectory, true);
+                    }
+                }
+                // A folder that does not exist counts as success, since there is nothing to purge.
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+        /// <summary>
+        /// Move a file or directory to the recycle bin
+        /// </summary>
+        /// <param name="filePath">an absolute path to the file or directory </param>
+        public static IO.RecycleBinMoveResult MoveFileToRB(string filePath)
+        {
+            // Relative paths are rejected because the shell resolves them against its own current
+            // directory, which might not be the one expected here.
+            if (!Path.IsPathRooted(filePath))
+            {
+                throw new ArgumentException("Le chemin n'est pas un chemin absolu.", "filePath");
+            }
+            if (!File.Exists(filePath) && !Directory.Exists(filePath))
+            {
+                throw new FileNotFoundException("Le fichier n'existe pas.", filePath);
+            }
+
+            // The shell's source field holds a list of paths, each ending in a null character,
+            // with the whole list ending in an extra null; a single path therefore needs one
+            // explicit terminator.
+            if (!filePath.EndsWith("\0"))
+            {
+                filePath += '\0';
+            }
+
+            // Define parameters for file operation
+            var fileop = new IO.RecycleBinWin32.SHFILEOPSTRUCT
+            {
+                wFunc = IO.RecycleBinWin32.FILEOP.FO_DELETE,
+                fFlags = IO.RecycleBinWin32.FILEOP_FLAGS.FOF_SILENT
+                       | IO.RecycleBinWin32.FILEOP_FLAGS.FOF_NOCONFIRMATION
+                       | IO.RecycleBinWin32.FILEOP_FLAGS.FOF_ALLOWUNDO
+                       | IO.RecycleBinWin32.FILEOP_FLAGS.FOF_NOCONFIRMMKDIR
+                       | IO.RecycleBinWin32.FILEOP_FLAGS.FOF_NOERRORUI,
+                pFrom = filePath
+            };
+            int result;
+
+            try
+            {
+                // The flags send the item to the recycle bin rather than deleting it outright, and
+                // keep the operation silent with no confirmation or error dialogs; a failure only
+                // shows up in the returned code.
+                result = IO.RecycleBinWin32.SHFileOperation(ref fileop);
+            }
+            catch (EntryPointNotFoundException)
+            {
+                throw;
+            }
+
+            return new IO.RecycleBinMoveResult(result);
+        }
+        /// <summary>
+        /// Indique si le fichier est une archive zip/cbz
+        /// </summary>
+        /// <param name="pFile_E">fichier à analyser</param>
+        /// <returns>booléen true si archive zip, false sinon</returns>
+        internal static bool FileIsArchiveZip(string pFile_E)
+        {
+            // The extension check comes first because an empty extension would become "*", which
+            // is found in every pattern. For example ".cbz" is uppercased to "*.CBZ" and matches;
+            // note that "*.Z" would also match as a substring.
+            if (System.IO.Path.GetExtension(pFile_E).Length > 0 && (FORMAT_ARCHIVE_ZIP).Contains("*" + System.IO.Path.GetExtension(pFile_E.ToUpper())))
+            {
+                return true;
+            }
+            return false;
+        }
+        /// <summary>
+        /// Indique si la gestion des archives rar/cbr est disponible
+        /// </summary>
+        /// <returns>Vrai si la bibliothèque unrar répond, faux sinon</returns>
+        internal static bool RarIsManaged()
+        {
+            try
+            {
+                // The version number is not used; the call only checks that the unrar library can
+                // be loaded. A missing DLL or entry point throws, and the method then returns
+                // false.
+                int versionRarBackup = ArchiveImageLib.CUnRar.RARGetDllVersion();
+                return true;
+            }
+            catch
+            {
+                return false;
+            }
+        }
+        /// <summary>
+        /// Change the Pixel format from the BitMap
+        /// </summary>
+        /// <param name="inputImage">image source</param>
+        /// <param name="newFormat">format de pixel voulu</param>
+        /// <returns>nouvelle image au format demandé</returns>
+        internal static Bitmap ChangePixelFormat(Bitmap inputImage, PixelFormat newFormat)
+        {
+            // Create a new destination Bitmap with the desired pixel format
+            Bitmap convertedImage = new Bitmap(inputImage.Width, inputImage.Height, newFormat);
+
+            // Use Graphics to copy and convert the image
+            using (Graphics g = Graphics.FromImage(convertedImage))
+            {
+                // The image is drawn at (0,0) at its own resolution, so if the source DPI differs
+                // from the target's, the copy may not fill the bitmap exactly pixel for pixel.
+                g.DrawImage(inputImage, 0, 0);
+            }
+
+            // The caller owns the returned bitmap and must dispose it; the source image is left
+            // untouched.
+            return convertedImage;
+        }
+        /// <summary>
+        /// Enregistre l'image avec une qualité moindre
+        /// Attention : une image bmp temporaire est créée puis supprimée
+        /// </summary>
+        /// <param name="pImage">image à enregistrer</param>
+        /// <param name="pFile">fichier de destination</param>
+        /// <param name="pQuality">qualité à appliquer</param>
+        internal static void SaveImageMozjpeg(System.Drawing.Image pImage, string pFile, int pQuality)
+        {
+            try
+            {
+                // The intermediate BMP is written next to the destination as "name.jpg.bmp", and
+                // any leftover copy from an earlier run is removed first.
+                string fileTempSource = pFile + ".bmp";
+                if (File.Exists(fileTempSource))
+                    File.Delete(fileTempSource);
+                // Converting through the system ANSI code page turns characters it cannot
+                // represent into substitutes, so the path matches what the encoder can receive as
+                // an argument.
+                byte[] ibyte = System.Text.Encoding.Default.GetBytes(fileTempSource);
+                fileTempSource = System.Text.Encoding.Default.GetString(ibyte);
+                pImage.Save(fileTempSource, System.Drawing.Imaging.ImageFormat.Bmp);
+                // Structure des paramètres à envoyer au process
+                ProcessStartInfo pProcInfo = new ProcessStartInfo();
+                // L'appel du Process ne doit pas faire apparaître
+                // la moindre fenêtre ou il faut le cacher rapidement
+                pProcInfo.WindowStyle = ProcessWindowStyle.Minimized;
+                // Nom de l'application à lancer
+                pProcInfo.FileName = @"""" + CUtil.Mozjpeg + @"""";
+
+                // Arguments (optionnels) du Process
+                pProcInfo.Arguments = @" -quality " + pQuality.ToString() + @" -outfile " + @"""" + pFile + @"""" + " " + @"""" + fileTempSource + @"""";
+                // Both output streams are redirected. Only the error stream is read to the end,
+                // before WaitForExit; if the encoder wrote a lot to standard output, that unread
+                // pipe could block it.
+                pProcInfo.RedirectStandardOutput = true;
+                pProcInfo.RedirectStandardError = true;
+                // On redirige toutes les sorties du Process 
+                // vers l'objet Process créé dynamiquement
+                pProcInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Normal;
+                // On ne démarre pas le Process dans une console noire
+                pProcInfo.CreateNoWindow = true;
+                // On donne les informations de Démarrage au Process
+                pProcInfo.UseShellExecute = false;
+                // On précise le répertoire où se trouve le Process à démarrer
+                pProcInfo.WorkingDirectory = CUtil.DirTemp;
+                // On démarre l'encodeur MozJpeg
+                // en utilisant les informations de "pProcInfo"
+                using (Process p = Process.Start(pProcInfo))
+                {
+                    using (StreamReader errorReader = p.StandardError)
+                    {
+                        // Any text written to standard error is treated as a failure. The
+                        // exception skips deleting the temporary BMP and ends in the error dialog
+                        // below.
+                        string errorLines = errorReader.ReadToEnd();
+                        if (errorLines.Length > 0)//Il y a eu erreur !!!
+                        {
+                            throw new Exception(errorLines);
+                        }
+                    }
+                    // On attend la fin de l'execution du Process
+                    p.WaitForExit();
+                }
+                // On supprime l'image temporaire
+                File.Delete(fileTempSource);
+            }
+            catch (Exception ex1)
+            {
+                // Every error is shown in a dialog and swallowed, so the caller cannot tell
+                // whether the JPEG was produced.
+                MessageBox.Show(ex1.Message + Environment.NewLine + Environment.NewLine + ex1.StackTrace, ex1.Source, MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+        }
+        /// <summary>
+        /// Pour transformer un timer en format hh:mm:ss
+        /// </summary>
+        /// <param name="pTimeSpan">TimeSpan</param>
+        /// <returns>string hh:mm:ss</returns>
+        internal static string timeFormatFromSeconds(TimeSpan pTimeSpan)
+        {
+            // Days are dropped and each part is padded to two digits; a duration of 1 day, 2 h, 3
+            // min, 4 s prints as "02:03:04".
+            return pTimeSpan.Hours.ToString("00") + @":" + pTimeSpan.Minutes.ToString("00") + @":" + pTimeSpan.Seconds.ToString("00");
+        }
+        /// <summary>
+        /// Met en forme les erreurs lancées par errorProvider
+        /// </summary>
+        /// <param name="aEx">exception</param>
+        /// <returns>texte de l'erreur</returns>
+        internal static string encodeException(Exception aEx)
+        {
+            string stringError = " Exception: " + Environment.NewLine +
+                aEx.Message + Environment.NewLine +
+                Environment.NewLine +
+                " Cause by: " + Environment.NewLine +
+                aEx.StackTrace;
+            return stringError;
+        }
+        #endregion
+    }
+}
