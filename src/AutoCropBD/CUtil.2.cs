@@ -25,10 +25,6 @@ namespace AutoCropBD
     {
         #region variables
         /// <summary>
-        /// Localisation de l'exé MozJpeg
-        /// </summary>
-        internal static string Mozjpeg = Path.Combine(Application.StartupPath, "cjpeg.exe");
-        /// <summary>
         /// Localisation du dossier de travail temp
         /// </summary>
         internal static string DirTemp = Environment.GetEnvironmentVariable("Temp") + @"\" + System.Windows.Forms.Application.ProductName + @"\";
@@ -165,103 +161,6 @@ namespace AutoCropBD
             catch
             {
                 return false;
-            }
-        }
-        /// <summary>
-        /// Change the Pixel format from the BitMap
-        /// </summary>
-        /// <param name="inputImage">image source</param>
-        /// <param name="newFormat">format de pixel voulu</param>
-        /// <returns>nouvelle image au format demandé</returns>
-        internal static Bitmap ChangePixelFormat(Bitmap inputImage, PixelFormat newFormat)
-        {
-            // Create a new destination Bitmap with the desired pixel format
-            Bitmap convertedImage = new Bitmap(inputImage.Width, inputImage.Height, newFormat);
-
-            // Use Graphics to copy and convert the image
-            using (Graphics g = Graphics.FromImage(convertedImage))
-            {
-                // The image is drawn at (0,0) at its own resolution, so if the source DPI differs
-                // from the target's, the copy may not fill the bitmap exactly pixel for pixel.
-                g.DrawImage(inputImage, 0, 0);
-            }
-
-            // The caller owns the returned bitmap and must dispose it; the source image is left
-            // untouched.
-            return convertedImage;
-        }
-        /// <summary>
-        /// Enregistre l'image avec une qualité moindre
-        /// Attention : une image bmp temporaire est créée puis supprimée
-        /// </summary>
-        /// <param name="pImage">image à enregistrer</param>
-        /// <param name="pFile">fichier de destination</param>
-        /// <param name="pQuality">qualité à appliquer</param>
-        internal static void SaveImageMozjpeg(System.Drawing.Image pImage, string pFile, int pQuality)
-        {
-            try
-            {
-                // The intermediate BMP is written next to the destination as "name.jpg.bmp", and
-                // any leftover copy from an earlier run is removed first.
-                string fileTempSource = pFile + ".bmp";
-                if (File.Exists(fileTempSource))
-                    File.Delete(fileTempSource);
-                // Converting through the system ANSI code page turns characters it cannot
-                // represent into substitutes, so the path matches what the encoder can receive as
-                // an argument.
-                byte[] ibyte = System.Text.Encoding.Default.GetBytes(fileTempSource);
-                fileTempSource = System.Text.Encoding.Default.GetString(ibyte);
-                pImage.Save(fileTempSource, System.Drawing.Imaging.ImageFormat.Bmp);
-                // Structure des paramètres à envoyer au process
-                ProcessStartInfo pProcInfo = new ProcessStartInfo();
-                // L'appel du Process ne doit pas faire apparaître
-                // la moindre fenêtre ou il faut le cacher rapidement
-                pProcInfo.WindowStyle = ProcessWindowStyle.Minimized;
-                // Nom de l'application à lancer
-                pProcInfo.FileName = @"""" + CUtil.Mozjpeg + @"""";
-
-                // Arguments (optionnels) du Process
-                pProcInfo.Arguments = @" -quality " + pQuality.ToString() + @" -outfile " + @"""" + pFile + @"""" + " " + @"""" + fileTempSource + @"""";
-                // Both output streams are redirected. Only the error stream is read to the end,
-                // before WaitForExit; if the encoder wrote a lot to standard output, that unread
-                // pipe could block it.
-                pProcInfo.RedirectStandardOutput = true;
-                pProcInfo.RedirectStandardError = true;
-                // On redirige toutes les sorties du Process 
-                // vers l'objet Process créé dynamiquement
-                pProcInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Normal;
-                // On ne démarre pas le Process dans une console noire
-                pProcInfo.CreateNoWindow = true;
-                // On donne les informations de Démarrage au Process
-                pProcInfo.UseShellExecute = false;
-                // On précise le répertoire où se trouve le Process à démarrer
-                pProcInfo.WorkingDirectory = CUtil.DirTemp;
-                // On démarre l'encodeur MozJpeg
-                // en utilisant les informations de "pProcInfo"
-                using (Process p = Process.Start(pProcInfo))
-                {
-                    using (StreamReader errorReader = p.StandardError)
-                    {
-                        // Any text written to standard error is treated as a failure. The
-                        // exception skips deleting the temporary BMP and ends in the error dialog
-                        // below.
-                        string errorLines = errorReader.ReadToEnd();
-                        if (errorLines.Length > 0)//Il y a eu erreur !!!
-                        {
-                            throw new Exception(errorLines);
-                        }
-                    }
-                    // On attend la fin de l'execution du Process
-                    p.WaitForExit();
-                }
-                // On supprime l'image temporaire
-                File.Delete(fileTempSource);
-            }
-            catch (Exception ex1)
-            {
-                // Every error is shown in a dialog and swallowed, so the caller cannot tell
-                // whether the JPEG was produced.
-                MessageBox.Show(ex1.Message + Environment.NewLine + Environment.NewLine + ex1.StackTrace, ex1.Source, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
         /// <summary>

@@ -222,7 +222,7 @@ namespace AutoCropBD
                         String[] files = Directory.GetFiles(sDirBase, "*", System.IO.SearchOption.AllDirectories);
                         foreach (String fic in files)
                         {
-                            zip.Add(fic, fic.Replace(sDirBase + @"\", ""));
+                            zip.Add(fic, fic.Substring(sDirBase.Length + 1));
                         }
                         zip.CommitUpdate();
                         zip.Close();

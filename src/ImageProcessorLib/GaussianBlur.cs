@@ -111,6 +111,51 @@ namespace ImageProcessorLib
         }
 
         /// <summary>
+        /// Blurs the three channels (values 0..255, one per pixel, row after row) in place with
+        /// the kernel, horizontally then vertically as BlurType allows. A neighbour outside the
+        /// image or differing from the centre by MaxDelta or more counts as the centre value.
+        /// Unless full, only the pixels that Select finds in a flat area take the blurred value.
+        /// </summary>
+        public void Process(int[] r, int[] g, int[] b, int width, int height, bool full)
+        {
+            bool[] selected = new bool[r.Length];
+            for (int i = 0; i < r.Length; i++)
+                selected[i] = full || Select(r, g, b, i, width, height);
+            foreach (int[] channel in new[] { r, g, b })
+            {
+                int[] original = (int[])channel.Clone();
+                if (_blurType != eBlurType.VerticalOnly) BlurLine(channel, width, height, 1, 0);
+                if (_blurType != eBlurType.HorizontalOnly) BlurLine(channel, width, height, 0, 1);
+                for (int i = 0; i < channel.Length; i++)
+                    if (!selected[i]) channel[i] = original[i];
+            }
+        }
+
+        /// <summary>
+        /// One pass of the kernel along (dx, dy).
+        /// </summary>
+        private void BlurLine(int[] channel, int width, int height, int dx, int dy)
+        {
+            int[] source = (int[])channel.Clone();
+            for (int y = 0; y < height; y++)
+            {
+                for (int x = 0; x < width; x++)
+                {
+                    int centre = source[y * width + x];
+                    int sum = 0;
+                    for (int k = -_radius; k <= _radius; k++)
+                    {
+                        int xx = x + k * dx, yy = y + k * dy;
+                        int value = (xx >= 0 && yy >= 0 && xx < width && yy < height) ? source[yy * width + xx] : centre;
+                        if (Math.Abs(value - centre) >= _maxdelta) value = centre;
+                        sum += _multable[k + _radius, value];
+                    }
+                    channel[y * width + x] = sum / _kernelSum;
+                }
+            }
+        }
+
+        /// <summary>
         /// Averages the 3x3 neighbourhood (y fixed at 1) and returns true only when each channel's
         /// mean is within _maxdelta of the centre pixel.
         /// </summary>
