@@ -131,8 +131,11 @@ public class WorkerTests
     public void StopBetweenPages()
     {
         string dir = Album(6);
+        CProfil profil = Profile(dir, CProfil.eTypeOut.DIR);
+        profil.imageParams.imageParamsFilter.noiseDE = true;
+        profil.imageParams.imageParamsFilter.noiseDEList = "NNNN";
         CWorker worker = new CWorker();
-        Run(worker, Profile(dir, CProfil.eTypeOut.DIR), r => { if (r == CWorker.eReportType.BAR1_VAL_ADD) worker.stop(); });
+        Run(worker, profil, r => { if (r == CWorker.eReportType.BAR1_VAL_ADD) worker.stop(); });
         Assert.Equal(CTaskbarProgress.TaskbarStates.Paused, worker.result);
         Assert.InRange(Directory.GetFiles(Path.Combine(dir, "out")).Length, 0, 5);
     }
