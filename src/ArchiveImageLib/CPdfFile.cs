@@ -8,6 +8,7 @@ namespace ArchiveImageLib
 {
     /// <summary>
     /// Pages d'un PDF : l'image la plus grande de chaque page ; garde la dernière image rendue
+    /// Stand-in d'un moteur de rendu PDF : une page sans image donne une page blanche de sa taille.
     /// </summary>
     public class CPdfFile : CListFile
     {

@@ -112,6 +112,10 @@ namespace AutoCropBD
 
                     // Total size of the source, used as the scale in estimateSize.
                     long lSizeData = m_oProfil.listImages.Length;
+                    // Source page of the file that TaskMozz writes, whose date it gets at the join.
+                    string sSourceMozz = "";
+                    // A task left by an earlier run is not this run's to join.
+                    ImageProcessorLib.CUtil.TaskMozz = null;
                     for (int i = 0; i < m_oProfil.listImages.Count; i++)
                     {
                         lsData = "";
@@ -152,7 +156,7 @@ namespace AutoCropBD
                         {
                             ImageProcessorLib.CUtil.TaskMozz.thread.Join();
                             if (m_oProfil.keepOriginalDate && File.Exists(ImageProcessorLib.CUtil.TaskMozz.filename))
-                                ArchiveImageLib.CUtil.updateDateFile(m_oProfil.listImages.FullName , ImageProcessorLib.CUtil.TaskMozz.filename);
+                                ArchiveImageLib.CUtil.updateDateFile(sSourceMozz, ImageProcessorLib.CUtil.TaskMozz.filename);
 
                             sendReport(eReportType.TEXT_EXTIMATE, estimateSize(ImageProcessorLib.CUtil.TaskMozz.filename, ref lFinalSizeCur, lFinalSize, lSizeData));
                         }
@@ -172,6 +176,7 @@ namespace AutoCropBD
                             sName = ImageProcessorLib.CUtil.saveImage(img, sDirBase, sNameDest, m_oProfil.engine, (m_oProfil.formatOut == CProfil.eFormatOut.AUTO), ImageProcessorLib.CUtil.jpegCodec, m_oProfil.jpegQuality);
 
                         img.Dispose();
+                        sSourceMozz = m_oProfil.listImages.FullName;
 
                         // Source bytes done so far; added before the estimate so its divisor is
                         // above zero.
@@ -196,7 +201,7 @@ namespace AutoCropBD
                     {
                         ImageProcessorLib.CUtil.TaskMozz.thread.Join();
                         if (m_oProfil.keepOriginalDate && File.Exists(ImageProcessorLib.CUtil.TaskMozz.filename))
-                            ArchiveImageLib.CUtil.updateDateFile(m_oProfil.listImages.FullName, ImageProcessorLib.CUtil.TaskMozz.filename);
+                            ArchiveImageLib.CUtil.updateDateFile(sSourceMozz, ImageProcessorLib.CUtil.TaskMozz.filename);
                     }
 
                     // Elapsed whole seconds of the page processing; the second report also counts

@@ -20,11 +20,11 @@ namespace ImageProcessorLib
         /// </summary>
         internal static string Mozjpeg = Path.Combine(Application.StartupPath, "cjpeg.exe");
         /// <summary>
-        /// Moteurs d'enregistrement : NET encode avec System.Drawing, MOZ le jpeg avec mozjpeg
+        /// Moteurs d'enregistrement : NET encode avec System.Drawing, MOZ en tâche de fond, le jpeg avec mozjpeg
         /// </summary>
         public enum Engine { NET, MOZ };
         /// <summary>
-        /// Compression mozjpeg en cours : le thread et le fichier qu'il écrit (complet après Join)
+        /// Enregistrement MOZ en cours : le thread et le fichier qu'il écrit (complet après Join)
         /// </summary>
         public class CTaskMozz
         {
@@ -61,22 +61,27 @@ namespace ImageProcessorLib
         /// <summary>
         /// Enregistre l'image dans pDir sous pName + ".jpg" ou ".png" selon le codec ; pAuto
         /// (compression max) l'encode aussi dans l'autre format et ne garde que le plus petit.
-        /// Avec MOZ, le jpeg est fait sur TaskMozz à partir d'une copie de l'image.
+        /// Avec MOZ, la page est enregistrée sur TaskMozz à partir d'une copie de l'image : le jpeg
+        /// par mozjpeg, le png par System.Drawing.
         /// </summary>
-        /// <returns>chemin du fichier écrit (avec MOZ : celui du jpeg en cours)</returns>
+        /// <returns>chemin du fichier écrit (avec MOZ : celui du fichier en cours)</returns>
         public static string saveImage(Image pImage, string pDir, string pName, Engine pEngine, bool pAuto, ImageCodecInfo pCodec, int pQuality)
         {
             string sJpeg = Path.Combine(pDir, pName + ".jpg");
             string sPng = Path.Combine(pDir, pName + ".png");
-            MozUsed = (pEngine == Engine.MOZ) && (pCodec == jpegCodec);
+            string sFile = (pCodec == pngCodec) ? sPng : sJpeg;
+            MozUsed = (pEngine == Engine.MOZ);
             TaskMozz = null;
             if (MozUsed)
             {
                 Image oCopy = (Image)pImage.Clone();
-                CTaskMozz oTask = new CTaskMozz() { filename = sJpeg };
+                CTaskMozz oTask = new CTaskMozz() { filename = sFile };
                 oTask.thread = new Thread(() =>
                 {
-                    SaveImageMozjpeg(oCopy, sJpeg, pQuality);
+                    if (pCodec == pngCodec)
+                        saveImageNet(oCopy, sPng, pngCodec, pQuality);
+                    else
+                        SaveImageMozjpeg(oCopy, sJpeg, pQuality);
                     if (pAuto)
                     {
                         saveImageNet(oCopy, sPng, pngCodec, pQuality);
@@ -86,9 +91,8 @@ namespace ImageProcessorLib
                 });
                 TaskMozz = oTask;
                 oTask.thread.Start();
-                return sJpeg;
+                return sFile;
             }
-            string sFile = (pCodec == pngCodec) ? sPng : sJpeg;
             saveImageNet(pImage, sFile, pCodec, pQuality);
             if (pAuto)
             {

@@ -85,6 +85,10 @@ public class GeometryTests
         Assert.Equal(new Size(25, 50), Resized(100, 200, 4, 50));
         Assert.Equal(new Size(200, 100), Resized(200, 100, 1, 150, true));
         Assert.Equal(new Size(100, 50), Resized(200, 100, 1, 50, true));
+        // System.Drawing's filter must not darken the edges of a white page.
+        using (Bitmap res = TestUtil.Process(TestUtil.Page(400, 600, Color.White), (d, f) => { d.resize = true; d.resize_type = 0; d.resize_val = 50; }))
+            foreach (Point p in new[] { new Point(0, 0), new Point(199, 0), new Point(0, 299), new Point(199, 299) })
+                Assert.Equal(255, res.GetPixel(p.X, p.Y).R);
     }
 
     [Fact]

@@ -73,8 +73,10 @@ public class SaveTests
         Assert.False(File.Exists(Path.Combine(m_sDir, "mozauto.jpg")));
 
         using (Bitmap flat = TestUtil.Page(40, 30, Color.White))
-            AssertDecodes(Save(flat, "mozpng", CUtil.Engine.MOZ, false, CUtil.pngCodec), 40);
-        Assert.False(CUtil.MozUsed);
+            file = Save(flat, "mozpng", CUtil.Engine.MOZ, false, CUtil.pngCodec);
+        Assert.True(CUtil.MozUsed);
+        CUtil.TaskMozz.thread.Join();
+        AssertDecodes(file, 40);
     }
 
     [Fact]

@@ -111,20 +111,34 @@ public class WorkerTests
         Assert.False(Directory.Exists(AutoCropBD.CUtil.DirTemp + "a_album_z"));
     }
 
+    /// <summary>
+    /// Runs a 3-page album whose page i is dated pFirstDay + i days with the MOZ engine, into "out".
+    /// </summary>
+    static string RunMoz(int pFirstDay, CProfil.eFormatOut pFormat)
+    {
+        string dir = Album(3);
+        for (int i = 1; i <= 3; i++)
+            File.SetLastWriteTime(Path.Combine(dir, "p" + i + ".jpg"), m_dOld.AddDays(pFirstDay + i));
+        CProfil profil = Profile(dir, CProfil.eTypeOut.DIR);
+        profil.engine = ImageProcessorLib.CUtil.Engine.MOZ;
+        profil.formatOut = pFormat;
+        Run(new CWorker(), profil);
+        return Path.Combine(dir, "out");
+    }
+
     [Fact]
     public void MozjpegEngine()
     {
         ImageProcessorLib.CUtil.Mozjpeg = Path.GetFullPath("cjpeg.exe");
-        string dir = Album(2);
-        CProfil profil = Profile(dir, CProfil.eTypeOut.DIR);
-        profil.engine = ImageProcessorLib.CUtil.Engine.MOZ;
-        Run(new CWorker(), profil);
-        foreach (string name in new[] { "a_p1_z.jpg", "a_p2_z.jpg" })
+        string jpegs = RunMoz(0, CProfil.eFormatOut.JPEG);
+        string pngs = RunMoz(10, CProfil.eFormatOut.PNG);
+        // Each page has its own source page's date, the first run's files too after the second.
+        for (int i = 1; i <= 3; i++)
         {
-            string file = Path.Combine(dir, "out", name);
-            Assert.Equal(m_dOld, File.GetLastWriteTime(file));
-            using (Image img = Image.FromFile(file)) Assert.Equal(new Size(300, 200), img.Size);
+            Assert.Equal(m_dOld.AddDays(i), File.GetLastWriteTime(Path.Combine(jpegs, "a_p" + i + "_z.jpg")));
+            Assert.Equal(m_dOld.AddDays(10 + i), File.GetLastWriteTime(Path.Combine(pngs, "a_p" + i + "_z.png")));
         }
+        using (Image img = Image.FromFile(Path.Combine(jpegs, "a_p1_z.jpg"))) Assert.Equal(new Size(300, 200), img.Size);
     }
 
     [Fact]
