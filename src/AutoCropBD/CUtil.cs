@@ -292,9 +292,10 @@ namespace AutoCropBD
         /// </summary>
         internal static TaskbarStates currentTaskbarStates = TaskbarStates.NoProgress;
         /// <summary>
-        /// TaskbarInstance is created when the class is first used, before the version check below.
+        /// TaskbarInstance is created when the class is first used, before the version check below;
+        /// where it lacks ITaskbarList3 (before 6.1) this is null and never called.
         /// </summary>
-        private static ITaskbarList3 taskbarInstance = (ITaskbarList3)new TaskbarInstance();
+        private static ITaskbarList3 taskbarInstance = new TaskbarInstance() as ITaskbarList3;
         /// <summary>
         /// The taskbar progress API starts with Windows 7, version 6.1; older systems skip the COM
         /// calls.

@@ -13,16 +13,22 @@ namespace ImageProcessorLib
         /// </summary>
         int m_iLastResize = 0;
 
+        /// <summary>
+        /// Kept apart from trbAutocrop.Enabled, which CheckControls turns off with the crop box.
+        /// </summary>
+        bool m_bAutoCropSettingEnabled = true;
+
         [Category("Appearance")]
         [Description("AutoCropEnabled")]
         public bool AutoCropSettingEnabled
         {
             get
             {
-                return ( trbAutocrop.Enabled );
+                return ( m_bAutoCropSettingEnabled );
             }
             set
             {
+                m_bAutoCropSettingEnabled = value;
                 trbAutocrop.Enabled = value;
                 lblCropMoins.Enabled = value;
                 lblCropPlus.Enabled = value;

@@ -10,9 +10,8 @@ namespace ImageProcessorLib
     public static class CommonUtils
     {
         /// <summary>
-        /// Writes the embedded library into the TEMP folder under libraryName, overwriting any file
-        /// already there, then loads it. Any failure is swallowed, so the returned path may be
-        /// empty or point at a library that never loaded.
+        /// Writes the embedded library under libraryName into a new folder of random name in the
+        /// TEMP folder, then loads it. Any failure is swallowed: the returned path is then empty.
         /// </summary>
         public static string LoadUnmanagedLibraryFromResource(Assembly assembly, string libraryResourceName, string libraryName)
         {
@@ -28,17 +27,19 @@ namespace ImageProcessorLib
                     byte[] dll = reader.ReadBytes((int)input.Length);
 
                     // Save the data to the disk
-                    dllFile = Path.Combine(Environment.GetEnvironmentVariable("TEMP"), libraryName);
+                    dllFile = Path.Combine(Environment.GetEnvironmentVariable("TEMP"), Path.GetRandomFileName());
+                    Directory.CreateDirectory(dllFile);
+                    dllFile = Path.Combine(dllFile, libraryName);
 
                     File.WriteAllBytes(dllFile, dll);
 
                     // Load the library
-                    NativeMethods.LoadLibrary(dllFile);
+                    if (NativeMethods.LoadLibrary(dllFile) == IntPtr.Zero) dllFile = string.Empty;
                 }
             }
             catch (Exception)
             {
-
+                dllFile = string.Empty;
             }
             return dllFile;
         }

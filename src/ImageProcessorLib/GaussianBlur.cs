@@ -226,21 +226,22 @@ namespace ImageProcessorLib
                 }
             }
             gausspeak = peakValue * 4;
-            // Integer division truncates before the +1 is added; the results are never written to
-            // r2, g2 or b2.
+            // Integer division truncates before the +1 is added; the results, at most 255, are
+            // written to r2, g2 and b2.
             red = (red / gausspeak) + 1;
             green = (green / gausspeak) + 1;
             blue = (blue / gausspeak) + 1;
             if (red < 0)
             {
                 red = 0;
-                return;
             }
             if (red > 255)
             {
                 red = 255;
             }
-
+            r2[index] = red;
+            g2[index] = Math.Min(green, 255);
+            b2[index] = Math.Min(blue, 255);
         }
 
         private int ApplyGauss(int[] r, int index, int width, int height, int peakValue)

@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using ImageProcessorLib;
 using Xunit;
@@ -34,15 +35,27 @@ public class ControlsTests
             Assert.False(p.imageParamsFilter.levelAuto);
             Assert.Equal(230, p.imageParamsFilter.levelForce);
             Assert.Equal(CheckState.Indeterminate, p.imageParamsFilter.used);
+
+            // As in the window: the crop slider follows its box, also once unchecked.
+            effects.AutoCropSettingEnabled = true;
+            CheckBox crop = TestUtil.Find<CheckBox>(effects, "chkAutocrop");
+            crop.Checked = true;
+            crop.Checked = false;
+            Assert.False(TestUtil.Find<TrackBar>(effects, "trbAutocrop").Enabled);
+            crop.Checked = true;
+            Assert.True(TestUtil.Find<TrackBar>(effects, "trbAutocrop").Enabled);
         }
     }
 
     [Fact]
-    public void LoadUnmanagedLibraryFromResourceWritesTheResourceIntoTemp()
+    public void LoadUnmanagedLibraryFromResourceWritesTheResourceIntoANewTempFolder()
     {
-        string file = CommonUtils.LoadUnmanagedLibraryFromResource(typeof(ControlsTests).Assembly, "album.cbr", "acbd_library.bin");
-        Assert.Equal(Path.Combine(Environment.GetEnvironmentVariable("TEMP"), "acbd_library.bin"), file);
-        Assert.Equal(File.ReadAllBytes(Path.Combine("Data", "album.cbr")), File.ReadAllBytes(file));
+        string temp = Environment.GetEnvironmentVariable("TEMP");
+        string[] before = Directory.GetDirectories(temp);
+        // album.cbr is no library: it is written, does not load, and no path comes back.
+        Assert.Equal("", CommonUtils.LoadUnmanagedLibraryFromResource(typeof(ControlsTests).Assembly, "album.cbr", "acbd_library.bin"));
+        string dir = Directory.GetDirectories(temp).Except(before).Single(d => File.Exists(Path.Combine(d, "acbd_library.bin")));
+        Assert.Equal(File.ReadAllBytes(Path.Combine("Data", "album.cbr")), File.ReadAllBytes(Path.Combine(dir, "acbd_library.bin")));
     }
 
     [Fact]
