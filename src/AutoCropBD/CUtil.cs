@@ -1,323 +1,193 @@
-using System;
-using System.Collections.Generic;
-using System.Runtime.InteropServices;
+#region DO NOT TOUCH THIS
 using System.IO;
-using System.Drawing;
-using System.Drawing.Imaging;
+using System;
+using System.Diagnostics;
 using System.Windows.Forms;
-using Microsoft.Win32;
-using ImageProcessorLib;
+using System.Drawing.Imaging;
+using System.Drawing;
+using System.Media;
+using System.Xml.Serialization;
+using System.Web;
 using ArchiveImageLib;
-
-using System.Collections.Specialized; //zip
-using ICSharpCode.SharpZipLib.Zip; //zip
+using System.Linq;
+using System.Collections.Concurrent;
+using System.Drawing.Printing;
+using System.Xml.XPath;
+using System.Windows.Interop;
+#endregion
 
 namespace AutoCropBD
 {
     /// <summary>
-    /// Holds the UI labels in French when the installed UI language is French, and in English
-    /// otherwise.
+    /// Utilitaires complémentaires
     /// </summary>
-    class CLanguage
+    static class CUtil
     {
-        internal enum eLanguageLabel
+        #region variables
+        /// <summary>
+        /// Localisation du dossier de travail temp
+        /// </summary>
+        internal static string DirTemp = Environment.GetEnvironmentVariable("Temp") + @"\" + System.Windows.Forms.Application.ProductName + @"\";
+        #endregion
+        #region constants
+        internal const string FORMAT_IMAGE = "*" + ".BMP;*" + ".JPG;*" + ".JPEG;*" + ".GIF;*" + ".PNG";
+        /// <summary>
+        /// formats définis(protected).
+        /// </summary>
+        internal const string FORMAT_ARCHIVE_ZIP = "*" + ".ZIP;*" + ".CBZ";
+        /// <summary>
+        /// formats définis(protected).
+        /// </summary>
+        internal const string FORMAT_ARCHIVE_RAR = "*" + ".RAR;*" + ".CBR";
+        #endregion
+        #region methods
+        /// <summary>
+        /// Vide un dossier (pour le dossier temporaire)
+        /// </summary>
+        /// <param name="pDirectory">dossier à purger</param>
+        /// <returns>booléen : vrai si OK, faux sinon</returns>
+        internal static bool deleteDirectory(string pDirectory)
         {
-            eDefilement,
-            eDef0,
-            eDef1,
-            eDef2,
-            eSautPage,
-            ePas,
-            ePas0,
-            ePas1,
-            ePas2,
-            eAlignement,
-            eAlig0,
-            eAlig1,
-            eAlig2,
-            eBoutonMilieu,
-            eBoutonMilieu0,
-            eBoutonMilieu1,
-            eBoutonMilieu2,
-            eZoom,
-            eCursorPE,
-            eCouleur,
-            eTrans,
-            eInfo,
-            eIniFile,
-            eOK,
-            eAnnuler,
-            eSave,
-            eSaveQuestion,
-            eOuvrir,
-            ePleinEcran,
-            eOptions,
-            eMarquerPage,
-            eReprise,
-            eQuitter,
-            eCompatible,
-            eImage,
-            eArchive,
-            eTousLesFichiers,
-            ePBimage,
-            eKiloOctects,
-            ePages,
-            eIndex,
-            eModeSimple,
-            eRepriseAuto,
-            eRepriseAutoMissing,
-            eMotDePasse,
-            eGoto,
-            eAutocrop,
-            eTransitionImage,
-            eTrans0,
-            eTrans1,
-            eTrans2,
-            eTrans3,
-            eFade,
-            eSelectImage,
-            eReduceOnly
-        }
-        static private Dictionary<eLanguageLabel, string> m_dLabel = new Dictionary<eLanguageLabel, string>();
-        static private string m_sLng = "";
-
-        static internal void CLanguageInit() {
-
-            // The language is read once; a value already set is kept.
-            if (m_sLng == "")
-                m_sLng = System.Globalization.CultureInfo.InstalledUICulture.TwoLetterISOLanguageName.ToUpper();
-
-            if (m_sLng == "FR")
+            try
             {
-                m_dLabel.Add(eLanguageLabel.eDefilement, "Défilement du pas :");
-                m_dLabel.Add(eLanguageLabel.eDef0, "aucun");
-                m_dLabel.Add(eLanguageLabel.eDef1, "rapide");
-                m_dLabel.Add(eLanguageLabel.eDef2, "lent");
-                m_dLabel.Add(eLanguageLabel.eSautPage, "Saut de page :");
-
-                m_dLabel.Add(eLanguageLabel.ePas, "Pas :");
-                m_dLabel.Add(eLanguageLabel.ePas0, "petit");
-                m_dLabel.Add(eLanguageLabel.ePas1, "moyen");
-                m_dLabel.Add(eLanguageLabel.ePas2, "grand");
-
-                m_dLabel.Add(eLanguageLabel.eAlignement, "Alignement :");
-                m_dLabel.Add(eLanguageLabel.eAlig0, "gauche");
-                m_dLabel.Add(eLanguageLabel.eAlig1, "centre");
-                m_dLabel.Add(eLanguageLabel.eAlig2, "droit");
-                m_dLabel.Add(eLanguageLabel.eBoutonMilieu, "Bouton du milieu :");
-                m_dLabel.Add(eLanguageLabel.eBoutonMilieu0, "ouvrir fichier");
-                m_dLabel.Add(eLanguageLabel.eBoutonMilieu1, "plein écran");
-                m_dLabel.Add(eLanguageLabel.eBoutonMilieu2, "afficher les options");
-                m_dLabel.Add(eLanguageLabel.eZoom, "Zoom :");
-                m_dLabel.Add(eLanguageLabel.eCursorPE, "Pointeur souris " + Environment.NewLine + "en plein écran    ");
-                m_dLabel.Add(eLanguageLabel.eCouleur, "Couleur de fond :");
-                m_dLabel.Add(eLanguageLabel.eTrans, "Transparence");
-                m_dLabel.Add(eLanguageLabel.eInfo, "info");
-                // eIniFile shows the same text as eInfo in both languages.
-                m_dLabel.Add(eLanguageLabel.eIniFile, "info");
-                m_dLabel.Add(eLanguageLabel.eOK, "OK");
-                m_dLabel.Add(eLanguageLabel.eAnnuler, "Annuler");
-                m_dLabel.Add(eLanguageLabel.eSave, "Sauver");
-                m_dLabel.Add(eLanguageLabel.eSaveQuestion, "Les pages marquées ont changées, sauver ?");
-                m_dLabel.Add(eLanguageLabel.eOuvrir, "Ouvrir...");
-                m_dLabel.Add(eLanguageLabel.ePleinEcran, "Plein écran");
-                m_dLabel.Add(eLanguageLabel.eOptions, "Préférences...");
-                m_dLabel.Add(eLanguageLabel.eMarquerPage, "Marquer la page");
-                m_dLabel.Add(eLanguageLabel.eReprise, "Reprise...");
-                m_dLabel.Add(eLanguageLabel.eGoto, "Aller à...");
-                m_dLabel.Add(eLanguageLabel.eQuitter, "Quitter");
-                m_dLabel.Add(eLanguageLabel.eCompatible, "Fichier compatible");
-                m_dLabel.Add(eLanguageLabel.eImage, "Image");
-                m_dLabel.Add(eLanguageLabel.eArchive, "Archive");
-                m_dLabel.Add(eLanguageLabel.eTousLesFichiers, "Tous les fichiers");
-                m_dLabel.Add(eLanguageLabel.ePBimage, "*** Problème de lecture de l'image : ");
-                m_dLabel.Add(eLanguageLabel.eKiloOctects, " ko");
-                m_dLabel.Add(eLanguageLabel.ePages, " p");
-                m_dLabel.Add(eLanguageLabel.eIndex, "Voir index");
-                m_dLabel.Add(eLanguageLabel.eModeSimple, "Mode simple");
-                m_dLabel.Add(eLanguageLabel.eRepriseAuto, "Reprise automatique");
-                m_dLabel.Add(eLanguageLabel.eRepriseAutoMissing, "Fichier de reprise automatique manquant : ");
-                m_dLabel.Add(eLanguageLabel.eMotDePasse, "Mot de passe requis :");
-                m_dLabel.Add(eLanguageLabel.eAutocrop, "Découper les contours");
-
-                m_dLabel.Add(eLanguageLabel.eTransitionImage, "Transition de l'image");
-                m_dLabel.Add(eLanguageLabel.eTrans0, "vers le haut");
-                m_dLabel.Add(eLanguageLabel.eTrans1, "vers le bas");
-                m_dLabel.Add(eLanguageLabel.eTrans2, "vers la gauche");
-                m_dLabel.Add(eLanguageLabel.eTrans3, "vers la droite");
-                m_dLabel.Add(eLanguageLabel.eFade, "Fondu");
-                m_dLabel.Add(eLanguageLabel.eSelectImage, "Sélectionner une image ou un album");
-                m_dLabel.Add(eLanguageLabel.eReduceOnly, "Réduire seulement");
+                if (Directory.Exists(pDirectory))
+                {
+                    // Purging happens only when the path contains the application's temp folder
+                    // path, so a wrong argument cannot wipe an arbitrary directory; any other
+                    // existing path is left alone and still reports true.
+                    if (pDirectory.Contains(CUtil.DirTemp))
+                    {
+                        // Files are deleted one by one before the recursive delete, so a locked
+                        // file makes File.Delete throw and the method returns false instead of
+                        // leaving a half-removed tree.
+                        string[] files = Directory.GetFiles(pDirectory, "*", SearchOption.AllDirectories);
+                        foreach (string file in files)
+                        {
+                            File.Delete(file);
+                        }
+                        Directory.Delete(pDirectory, true);
+                    }
+                }
+                // A folder that does not exist counts as success, since there is nothing to purge.
+                return true;
             }
-            else
+            catch (Exception)
             {
-                m_dLabel.Add(eLanguageLabel.eDefilement, "Scrolling step:");
-                m_dLabel.Add(eLanguageLabel.eDef0, "none");
-                m_dLabel.Add(eLanguageLabel.eDef1, "fast");
-                m_dLabel.Add(eLanguageLabel.eDef2, "slow");
-                m_dLabel.Add(eLanguageLabel.eSautPage, "Page jump:");
-                // In English ePas and eDefilement show the same text.
-                m_dLabel.Add(eLanguageLabel.ePas, "Scrolling step:");
-                m_dLabel.Add(eLanguageLabel.ePas0, "small");
-                m_dLabel.Add(eLanguageLabel.ePas1, "medium");
-                m_dLabel.Add(eLanguageLabel.ePas2, "big");
-                m_dLabel.Add(eLanguageLabel.eAlignement, "Alignment:");
-                m_dLabel.Add(eLanguageLabel.eAlig0, "left");
-                m_dLabel.Add(eLanguageLabel.eAlig1, "center");
-                m_dLabel.Add(eLanguageLabel.eAlig2, "right");
-                m_dLabel.Add(eLanguageLabel.eBoutonMilieu, "Middle button:");
-                m_dLabel.Add(eLanguageLabel.eBoutonMilieu0, "open file");
-                m_dLabel.Add(eLanguageLabel.eBoutonMilieu1, "full screen");
-                m_dLabel.Add(eLanguageLabel.eBoutonMilieu2, "show options");
-                m_dLabel.Add(eLanguageLabel.eZoom, "Zoom :");
-                m_dLabel.Add(eLanguageLabel.eCursorPE, "Mouse cursor " + Environment.NewLine + "in full screen");
-                m_dLabel.Add(eLanguageLabel.eCouleur, "Background color:");
-                m_dLabel.Add(eLanguageLabel.eTrans, "Transparency");
-                m_dLabel.Add(eLanguageLabel.eInfo, "info");
-                m_dLabel.Add(eLanguageLabel.eIniFile, "info");
-                m_dLabel.Add(eLanguageLabel.eOK, "OK");
-                m_dLabel.Add(eLanguageLabel.eAnnuler, "Cancel");
-                m_dLabel.Add(eLanguageLabel.eSave, "Save");
-                m_dLabel.Add(eLanguageLabel.eSaveQuestion, "Bookmark changed, save ?");
-                m_dLabel.Add(eLanguageLabel.eOuvrir, "Open...");
-                m_dLabel.Add(eLanguageLabel.ePleinEcran, "Full screen");
-                m_dLabel.Add(eLanguageLabel.eOptions, "Options...");
-                m_dLabel.Add(eLanguageLabel.eMarquerPage, "Add to bookmark");
-                m_dLabel.Add(eLanguageLabel.eReprise, "Bookmark...");
-                m_dLabel.Add(eLanguageLabel.eGoto, "Go to...");
-                m_dLabel.Add(eLanguageLabel.eQuitter, "Exit");
-                m_dLabel.Add(eLanguageLabel.eCompatible, "Compatible file");
-                m_dLabel.Add(eLanguageLabel.eImage, "Image");
-                m_dLabel.Add(eLanguageLabel.eArchive, "Archive");
-                m_dLabel.Add(eLanguageLabel.eTousLesFichiers, "All files");
-                m_dLabel.Add(eLanguageLabel.ePBimage, "*** Error reading image: ");
-                m_dLabel.Add(eLanguageLabel.eKiloOctects, "KB");
-                m_dLabel.Add(eLanguageLabel.ePages, "p");
-                m_dLabel.Add(eLanguageLabel.eIndex, "See index");
-                m_dLabel.Add(eLanguageLabel.eModeSimple, "Simple mode");
-                m_dLabel.Add(eLanguageLabel.eRepriseAuto, "automatic recovery");
-                m_dLabel.Add(eLanguageLabel.eRepriseAutoMissing, "File for automatic recovery missing: ");
-                m_dLabel.Add(eLanguageLabel.eMotDePasse, "Password needed:");
-                m_dLabel.Add(eLanguageLabel.eAutocrop, "Crop borders");
-
-                m_dLabel.Add(eLanguageLabel.eTransitionImage, "Image transition");
-                m_dLabel.Add(eLanguageLabel.eTrans0, "up");
-                m_dLabel.Add(eLanguageLabel.eTrans1, "down");
-                m_dLabel.Add(eLanguageLabel.eTrans2, "left");
-                m_dLabel.Add(eLanguageLabel.eTrans3, "right");
-                m_dLabel.Add(eLanguageLabel.eFade, "Fade");
-                m_dLabel.Add(eLanguageLabel.eSelectImage, "Select en image or an album");
-                m_dLabel.Add(eLanguageLabel.eReduceOnly, "Reduce only");
+                return false;
             }
         }
-
         /// <summary>
-        /// Builds the table on first use; a label missing from it falls back to the enum name.
+        /// Move a file or directory to the recycle bin
         /// </summary>
-        internal static string GetLabel(eLanguageLabel pLabel_I)
+        /// <param name="filePath">an absolute path to the file or directory </param>
+        public static IO.RecycleBinMoveResult MoveFileToRB(string filePath)
         {
-            // The table is built only while empty, since CLanguageInit uses Add and would throw on
-            // a key added twice.
-            if (m_dLabel.Count == 0) CLanguageInit();
-            string sLabel = "";
-            m_dLabel.TryGetValue(pLabel_I, out sLabel);
-            // TryGetValue sets the output to null when the key is missing, so the enum name is
-            // used.
-            if (sLabel == null) sLabel = pLabel_I.ToString();
-            return sLabel;
+            // Relative paths are rejected because the shell resolves them against its own current
+            // directory, which might not be the one expected here.
+            if (!Path.IsPathRooted(filePath))
+            {
+                throw new ArgumentException("Le chemin n'est pas un chemin absolu.", "filePath");
+            }
+            if (!File.Exists(filePath) && !Directory.Exists(filePath))
+            {
+                throw new FileNotFoundException("Le fichier n'existe pas.", filePath);
+            }
+
+            // The shell's source field holds a list of paths, each ending in a null character,
+            // with the whole list ending in an extra null; a single path therefore needs one
+            // explicit terminator.
+            if (!filePath.EndsWith("\0"))
+            {
+                filePath += '\0';
+            }
+
+            // Define parameters for file operation
+            var fileop = new IO.RecycleBinWin32.SHFILEOPSTRUCT
+            {
+                wFunc = IO.RecycleBinWin32.FILEOP.FO_DELETE,
+                fFlags = IO.RecycleBinWin32.FILEOP_FLAGS.FOF_SILENT
+                       | IO.RecycleBinWin32.FILEOP_FLAGS.FOF_NOCONFIRMATION
+                       | IO.RecycleBinWin32.FILEOP_FLAGS.FOF_ALLOWUNDO
+                       | IO.RecycleBinWin32.FILEOP_FLAGS.FOF_NOCONFIRMMKDIR
+                       | IO.RecycleBinWin32.FILEOP_FLAGS.FOF_NOERRORUI,
+                pFrom = filePath
+            };
+            int result;
+
+            try
+            {
+                // The flags send the item to the recycle bin rather than deleting it outright, and
+                // keep the operation silent with no confirmation or error dialogs; a failure only
+                // shows up in the returned code.
+                result = IO.RecycleBinWin32.SHFileOperation(ref fileop);
+            }
+            catch (EntryPointNotFoundException)
+            {
+                throw;
+            }
+
+            return new IO.RecycleBinMoveResult(result);
         }
-    }
-
-
-    // taskbar //
-
-    partial class CTaskbarProgress
-    {
-        // Taskbar API code: http://msdn.microsoft.com/en-us/library/gg512279.aspx
-        #region Enums
-        public enum TaskbarStates
+        /// <summary>
+        /// Indique si le fichier est une archive zip/cbz
+        /// </summary>
+        /// <param name="pFile_E">fichier à analyser</param>
+        /// <returns>booléen true si archive zip, false sinon</returns>
+        internal static bool FileIsArchiveZip(string pFile_E)
         {
-            /// <summary>
-            /// These values are passed to ITaskbarList3.SetProgressState as they stand and must
-            /// keep the Windows TBPFLAG values.
-            /// </summary>
-            NoProgress = 0,
-            Indeterminate = 0x1,
-            Normal = 0x2,
-            Error = 0x4,
-            Paused = 0x8
+            // The extension check comes first because an empty extension would become "*", which
+            // is found in every pattern. For example ".cbz" is uppercased to "*.CBZ" and matches;
+            // note that "*.Z" would also match as a substring.
+            if (System.IO.Path.GetExtension(pFile_E).Length > 0 && (FORMAT_ARCHIVE_ZIP).Contains("*" + System.IO.Path.GetExtension(pFile_E.ToUpper())))
+            {
+                return true;
+            }
+            return false;
+        }
+        /// <summary>
+        /// Indique si la gestion des archives rar/cbr est disponible
+        /// </summary>
+        /// <returns>Vrai si la bibliothèque unrar répond, faux sinon</returns>
+        internal static bool RarIsManaged()
+        {
+            try
+            {
+                // The version number is not used; the call only checks that the unrar library can
+                // be loaded. A missing DLL or entry point throws, and the method then returns
+                // false.
+                int versionRarBackup = ArchiveImageLib.CUnRar.RARGetDllVersion();
+                return true;
+            }
+            catch
+            {
+                return false;
+            }
+        }
+        /// <summary>
+        /// Pour transformer un timer en format hh:mm:ss
+        /// </summary>
+        /// <param name="pTimeSpan">TimeSpan</param>
+        /// <returns>string hh:mm:ss</returns>
+        internal static string timeFormatFromSeconds(TimeSpan pTimeSpan)
+        {
+            // Days are dropped and each part is padded to two digits; a duration of 1 day, 2 h, 3
+            // min, 4 s prints as "02:03:04".
+            return pTimeSpan.Hours.ToString("00") + @":" + pTimeSpan.Minutes.ToString("00") + @":" + pTimeSpan.Seconds.ToString("00");
+        }
+        /// <summary>
+        /// Met en forme les erreurs lancées par errorProvider
+        /// </summary>
+        /// <param name="aEx">exception</param>
+        /// <returns>texte de l'erreur</returns>
+        internal static string encodeException(Exception aEx)
+        {
+            string stringError = " Exception: " + Environment.NewLine +
+                aEx.Message + Environment.NewLine +
+                Environment.NewLine +
+                " Cause by: " + Environment.NewLine +
+                aEx.StackTrace;
+            return stringError;
         }
         #endregion
-        #region GUIDs
-        /// <summary>
-        /// The methods must keep the vtable order of the COM interface; inherited ITaskbarList and
-        /// ITaskbarList2 methods are listed first for that reason.
-        /// </summary>
-        [ComImport()]
-        [Guid("ea1afb91-9e28-4b86-90e9-9e9f8a5eefaf")]
-        [InterfaceType(ComInterfaceType.InterfaceIsIUnknown)]
-        private interface ITaskbarList3
-        {
-            // ITaskbarList
-            [PreserveSig]
-            void HrInit();
-            [PreserveSig]
-            void AddTab(IntPtr hwnd);
-            [PreserveSig]
-            void DeleteTab(IntPtr hwnd);
-            [PreserveSig]
-            void ActivateTab(IntPtr hwnd);
-            [PreserveSig]
-            void SetActiveAlt(IntPtr hwnd);
-
-            // ITaskbarList2
-            [PreserveSig]
-            void MarkFullscreenWindow(
-                IntPtr hwnd,
-                [MarshalAs(UnmanagedType.Bool)] bool fFullscreen);
-
-            // ITaskbarList3
-            [PreserveSig]
-            void SetProgressValue(IntPtr hwnd, ulong ullCompleted, ulong ullTotal);
-
-            [PreserveSig]
-            void SetProgressState(IntPtr hwnd, TaskbarStates state);
-        }
-
-
-        #endregion
-
-        /// <summary>
-        /// Recorded even where the taskbar is unsupported, so callers can read the last state set.
-        /// </summary>
-        internal static TaskbarStates currentTaskbarStates = TaskbarStates.NoProgress;
-        /// <summary>
-        /// TaskbarInstance is created when the class is first used, before the version check below;
-        /// where it lacks ITaskbarList3 (before 6.1) this is null and never called.
-        /// </summary>
-        private static ITaskbarList3 taskbarInstance = new TaskbarInstance() as ITaskbarList3;
-        /// <summary>
-        /// The taskbar progress API starts with Windows 7, version 6.1; older systems skip the COM
-        /// calls.
-        /// </summary>
-        private static bool taskbarSupported = Environment.OSVersion.Version >= new Version(6, 1);
-
-        /// <summary>
-        /// Shows the state on the window's taskbar button when supported and always remembers it.
-        /// </summary>
-        public static void SetState(IntPtr windowHandle, TaskbarStates taskbarState)
-        {
-            if (taskbarSupported) taskbarInstance.SetProgressState(windowHandle, taskbarState);
-            currentTaskbarStates = taskbarState;
-        }
-
-        /// <summary>
-        /// Values are truncated to whole numbers; a fraction between 0 and 1 with max 1 gives 0, so
-        /// pass counts such as 3 of 10.
-        /// </summary>
-        public static void SetValue(IntPtr windowHandle, double progressValue, double progressMax)
-        {
-            if (taskbarSupported) taskbarInstance.SetProgressValue(windowHandle, (ulong)progressValue, (ulong)progressMax);
-        }
     }
 }
