@@ -155,7 +155,7 @@ namespace AutoCropBD
                 // The version number is not used; the call only checks that the unrar library can
                 // be loaded. A missing DLL or entry point throws, and the method then returns
                 // false.
-                int versionRarBackup = ArchiveImageLib.CUnRar.RARGetDllVersion();
+                ArchiveImageLib.CUnRar.RARGetDllVersion();
                 return true;
             }
             catch
@@ -181,12 +181,11 @@ namespace AutoCropBD
         /// <returns>texte de l'erreur</returns>
         internal static string encodeException(Exception aEx)
         {
-            string stringError = " Exception: " + Environment.NewLine +
+            return " Exception: " + Environment.NewLine +
                 aEx.Message + Environment.NewLine +
                 Environment.NewLine +
                 " Cause by: " + Environment.NewLine +
                 aEx.StackTrace;
-            return stringError;
         }
         #endregion
     }

@@ -139,7 +139,6 @@ namespace AutoCropBD
                             img = m_oProfil.listImages.Image(i);
 
                         /**** conserver les autres métadonnées de l'image ****/
-                        int[] originalIds = img.PropertyIdList;
                         // Read before ProcessImage, which may return a new image without the
                         // original metadata.
                         System.Drawing.Imaging.PropertyItem[] originalProperties = img.PropertyItems;

@@ -53,7 +53,7 @@ namespace ImageProcessorLib
         {
             // resize_reduce_only is always false in percent mode (index 0). resize_type is the
             // cmbResize index: 0 is percent, 1..4 are pixel modes.
-            CImageParamsDefinition imageParams = new CImageParamsDefinition()
+            return new CImageParamsDefinition()
             {
                 horizontal = chkHorizontal.Checked,
                 vertical = chkVertical.Checked,
@@ -68,7 +68,6 @@ namespace ImageProcessorLib
                 crop_manual = chkCropMan.Checked,
                 crop_manual_type = cmbCropMan.SelectedIndex
             };
-            return (imageParams);
         }
 
         void CheckControls()

@@ -93,13 +93,13 @@ namespace ImageProcessorLib
             _kernelSum = 0;
             for (int i = 1; i <= _radius; i++)
             {
-                int num2 = _radius - i;
+                int mirror = _radius - i;
                 int index = _radius + i;
-                _kernel[index] = _kernel[num2] = (num2 + 1) * (num2 + 1);
-                _kernelSum += _kernel[index] + _kernel[num2];
+                _kernel[index] = _kernel[mirror] = (mirror + 1) * (mirror + 1);
+                _kernelSum += _kernel[index] + _kernel[mirror];
                 for (int j = 0; j < 256; j++)
                 {
-                    _multable[index, j] = _multable[num2, j] = _kernel[index] * j;
+                    _multable[index, j] = _multable[mirror, j] = _kernel[index] * j;
                 }
             }
             _kernel[_radius] = (_radius + 1) * (_radius + 1);
